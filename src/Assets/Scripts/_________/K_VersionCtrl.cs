@@ -7,6 +7,8 @@ using UnityEngine;
 /// </summary>
 public class K_VersionCtrl : K_Base {
     public GameObject versionPanel;
+    // 版號下載連結
+    public string googleDriveShareLink = "https://drive.google.com/file/d/1GHSP5SWWBPFGGnkOyRwv2ODhzFhRJPd_/view?usp=sharing";
 
     protected override void Start() {
         base.Start();
@@ -14,8 +16,6 @@ public class K_VersionCtrl : K_Base {
     }
 
     IEnumerator IE_Download() {
-        // 版號下載連結
-        string googleDriveShareLink = "https://drive.google.com/file/d/1GHSP5SWWBPFGGnkOyRwv2ODhzFhRJPd_/view?usp=sharing";
         WWW www = new WWW(googleDriveShareLink.ChangeDownloadUrl());
         yield return www;
 

@@ -1,0 +1,10 @@
+/// <summary>
+/// 珠子狀態
+/// </summary>
+public enum BeadStatus {
+    Idle,
+    Enemy,
+    Friend,
+    Attack,
+    Close,
+}

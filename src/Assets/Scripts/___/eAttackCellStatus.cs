@@ -1,0 +1,6 @@
+/// <summary>
+/// 防護罩動畫
+/// </summary>
+public enum eAttackCellStatus {
+    Run,
+}
