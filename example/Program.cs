@@ -9,16 +9,14 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-Sprite[] Blanks(int count) => Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
-
 GameController game = Scene.Make<GameController>();
 game.cellSkills = new int[] { 3, 1, 1, 1, 1 };
-game.blockSprites = Blanks(5);
+game.blockSprites = Scene.Blanks(5);
 K_AudioManager audioManager = Scene.Make<K_AudioManager>();
 audioManager.clips = new AudioClip[] { new AudioClip() };
 CameraCtrl cameraCtrl = Scene.Make<CameraCtrl>();
 ComboCtrl combo = Scene.Make<ComboCtrl>();
-Sprite[] digits = Blanks(10);
+Sprite[] digits = Scene.Blanks(10);
 combo.comboText.numberSprites = digits;
 combo.comboText.spriteRenderers = new SpriteRenderer[] { Scene.Make<SpriteRenderer>(), Scene.Make<SpriteRenderer>() };
 BattleData battleData = Scene.Make<BattleData>();
@@ -96,6 +94,13 @@ public static class Scene {
     /// Every GameObject made for the scene, for sending Start.
     /// </summary>
     public static readonly List<GameObject> gameObjects = new List<GameObject>();
+
+    /// <summary>
+    /// Blank placeholder sprites for the art the scene would hold.
+    /// </summary>
+    public static Sprite[] Blanks(int count) {
+        return Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
+    }
 
     /// <summary>
     /// Adds the component to a new GameObject and gives each of its empty GameObject and component fields one of its own.

@@ -12,7 +12,7 @@ public class BoardTests {
 
     public BoardTests() {
         mGame.cellSkills = new int[] { 3 };
-        mGame.blockSprites = new Sprite[] { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+        mGame.blockSprites = Scene.Blanks(5);
         mPoint.position = new Vector3(1, 2, 0);
     }
 

@@ -7,7 +7,7 @@ using ZaltaRex;
 
 public class UITests {
     readonly ComboCtrl mCombo = Scene.Make<ComboCtrl>();
-    readonly Sprite[] mDigits = Enumerable.Range(0, 10).Select(i => new Sprite()).ToArray();
+    readonly Sprite[] mDigits = Scene.Blanks(10);
 
     public UITests() {
         mCombo.comboText.numberSprites = mDigits;
