@@ -45,6 +45,10 @@ namespace UnityEngine {
         /// </summary>
         public static Touch[] touches = new Touch[0];
 
+        public static int touchCount {
+            get { return touches.Length; }
+        }
+
         public static Touch GetTouch(int index) {
             return touches[index];
         }

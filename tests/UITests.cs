@@ -52,6 +52,8 @@ public class UITests {
 
     [Fact]
     public void IsTouchTellsWhetherTheFirstTouchIsOverTheUI() {
+        Input.touches = new Touch[0];
+        Assert.False(TouchUGUI.IsTouch());
         Input.touches = new Touch[] { new Touch { fingerId = 4 }, new Touch { fingerId = 5 } };
         EventSystem.current.pointersOverUI.Add(5);
         Assert.False(TouchUGUI.IsTouch());

@@ -7,7 +7,7 @@ namespace ZaltaRex {
         /// 判斷玩家是否平面觸碰
         /// </summary>
         public static bool IsTouch() {
-            return EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId);
+            return Input.touchCount > 0 && EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId);
         }
     }
 }
