@@ -83,9 +83,9 @@ public class AchievementCtrl {
     /// <summary>
     /// 暗成就
     /// </summary>
-    public void Dark(int darkValu, CancerCellBase cancerCell) {
+    public void Dark(int darkValue, CancerCellBase cancerCell) {
         K_SAchievement achievement = K_AchievementData.GetData(eAchievement.Dark);
-        if (darkValu >= achievement.value && cancerCell.isDeath) {
+        if (darkValue >= achievement.value && cancerCell.isDeath) {
             Debug.Log("暗成就已解");
             K_GPGController.Achievement(achievement.id, 100);
         }
